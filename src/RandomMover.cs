@@ -60,14 +60,14 @@ public class RandomMover : MonoBehaviour
         Vector3 v = new Vector3(vet.x, vet.y, 0);
         // Outside the screen on one side, the component is forced back inward.
         if (transform.position.x > rL)
-            v.x = (v.x > 0) ? v.x : -v.x;
+            v.x = (v.x < 0) ? v.x : -v.x;
         else if (transform.position.x < lL)
-            v.x = (v.x > 0) ? -v.x : v.x;
+            v.x = (v.x < 0) ? -v.x : v.x;
 
         if (transform.position.y > tL)
-            v.y = (v.y > 0) ? v.y : -v.y;
+            v.y = (v.y < 0) ? v.y : -v.y;
         else if (transform.position.y < bL)
-            v.y = (v.y > 0) ? -v.y : v.y;
+            v.y = (v.y < 0) ? -v.y : v.y;
 
         // The corrected direction is stored, so it persists until the next random change.
         vet = v;

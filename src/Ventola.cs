@@ -9,7 +9,7 @@ public class Ventola : MonoBehaviour {
 	
 	// Update is called once per frame
 	void Update () {
-        Vector3 direzione = GameObject.FindGameObjectWithTag("Player").transform.position- transform.position;
+        Vector3 direzione = transform.position - GameObject.FindGameObjectWithTag("Player").transform.position;
         direzione.z = 0;
         // Inverse-square pull toward this object in the XY plane; values below 0.01 are zeroed and
         // no force applies while the light is in a moving trigger.
