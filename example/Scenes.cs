@@ -123,7 +123,7 @@ public static class Scenes
         mover.secondsBetweenChange = 3;
 
         GameObject fan = Make("Fan", 5.5f, 4, tag: "Wind");
-        fan.AddComponent<Ventola>().windPow = 2;
+        fan.AddComponent<Ventola>().windPow = 0.5f;
         fan.AddComponent<Animator>().SetBool("isPower", true);
 
         GameObject effect = new GameObject("Spark", true);

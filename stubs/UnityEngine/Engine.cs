@@ -19,7 +19,7 @@ namespace UnityEngine
         public static void Frame()
         {
             Time.deltaTime = 1 / 60f;
-            Time.time += Time.deltaTime;
+            Time.time = ++Time.frameCount / 60f;
             Input.NextFrame();
             List<MonoBehaviour> scripts = objects.SelectMany(g => g.components.OfType<MonoBehaviour>()).ToList();
             foreach (MonoBehaviour s in scripts.Where(s => !s.awoken))
@@ -67,7 +67,7 @@ namespace UnityEngine
             levelToLoad = Application.loadedLevelName = null;
             Application.quit = false;
             Screen.showCursor = true;
-            Time.time = 0;
+            Time.frameCount = 0;
         }
     }
 
@@ -75,6 +75,7 @@ namespace UnityEngine
     {
         public static float deltaTime { get; internal set; }
         public static float time { get; internal set; }
+        internal static int frameCount;
     }
 
     // Buttons are down (or up) on the one frame after the host presses (or releases) them.
