@@ -34,7 +34,7 @@ public static class Program
         {
             case "press": Input.Press(w[1]); break;
             case "release": Input.Release(w[1]); break;
-            case "axis": Input.SetAxis(w[1], float.Parse(w[2], CultureInfo.InvariantCulture)); break;
+            case "axis": Input.SetAxis(string.Join(" ", w[1..^1]), float.Parse(w[^1], CultureInfo.InvariantCulture)); break;
             case "mouse": Input.mousePosition = new Vector3(float.Parse(w[1], CultureInfo.InvariantCulture), float.Parse(w[2], CultureInfo.InvariantCulture), 0); break;
             case "click": GameObject.Find(w[1]).SendMessage(w[2], w.Length > 3 ? w[3] : null); break;
             case "run":
