@@ -105,10 +105,10 @@ public class gamemanager : MonoBehaviour
 
     public static Vector3 CALCULATEREALSCALE(Transform transform)
     {
-        // Combines scales by dividing each parent scale by the child's local scale.
+        // The world scale: each parent's world scale multiplied by the child's local scale.
         if (transform.parent == null)
             return transform.localScale;
-        else return ComponentsRatio(CALCULATEREALSCALE(transform.parent), transform.localScale);
+        else return Vector3.Scale(CALCULATEREALSCALE(transform.parent), transform.localScale);
     }
     public static Vector3 ComponentsRatio(Vector3 a, Vector3 b)
     {

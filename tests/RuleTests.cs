@@ -53,5 +53,11 @@ public class RuleTests
         Play.Near(new Vector3(1, 4, 2), player.localScale);
         Play.Near(new Vector3(2, 2, 2), player.lossyScale);
         Assert.Equal(feet, player.position.y - player.lossyScale.y / 2, 4);
+        // Inside a scaled group, the platform's world scale is the group's times its own.
+        GameObject group = new GameObject("Group");
+        group.transform.localScale = new Vector3(1, 2, 1);
+        Play.Get("Platform").transform.parent = group.transform;
+        Mass.Energy = 50;
+        Play.Near(new Vector3(1, 1, 1), player.lossyScale);
     }
 }
