@@ -79,8 +79,9 @@ public class Mass : MonoBehaviour
     // Update is called once per frame
     void Update()
     {
+        // Held over the frame, the push is an impulse of force x frame time, whatever the frame rate.
         if (Input.GetAxisRaw("Horizontal") != 0)
-            controller.AddForce(Input.GetAxisRaw("Horizontal") * transform.right * speed);
+            controller.AddForce(Input.GetAxisRaw("Horizontal") * transform.right * speed * Time.deltaTime, ForceMode.Impulse);
         // A jump needs both ground contact and no jump still in flight; any collision clears
         // isJumping.
         if (Input.GetButtonDown("Jump") && isGrounded && !isJumping)

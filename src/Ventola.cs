@@ -17,7 +17,7 @@ public class Ventola : MonoBehaviour {
         if (forza < 0.01f)
             forza = 0;
         if(!Luce.inTrigger)
-        GameObject.FindGameObjectWithTag("Player").rigidbody.AddForce(direzione.normalized * forza);
+        GameObject.FindGameObjectWithTag("Player").rigidbody.AddForce(direzione.normalized * forza * Time.deltaTime, ForceMode.Impulse);
        
         
         

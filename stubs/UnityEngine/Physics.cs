@@ -7,24 +7,30 @@ using System.Linq;
 
 namespace UnityEngine
 {
+    public enum ForceMode { Force, Impulse }
+
     public class Rigidbody : Component
     {
         public float mass = 1;
         public float drag;
         public bool isKinematic;
         public Vector3 velocity;
-        private Vector3 force;
+        private Vector3 force, impulse;
 
-        public void AddForce(Vector3 force)
+        // A force acts over the next physics step; an impulse changes the velocity at once.
+        public void AddForce(Vector3 force, ForceMode mode = ForceMode.Force)
         {
-            this.force += force;
+            if (mode == ForceMode.Impulse)
+                impulse += force;
+            else
+                this.force += force;
         }
 
         internal void Integrate(float dt)
         {
-            velocity += (force / mass + Physics.gravity) * dt;
+            velocity += (force / mass + Physics.gravity) * dt + impulse / mass;
             velocity *= Math.Max(0, 1 - drag * dt);
-            force = new Vector3();
+            force = impulse = new Vector3();
             transform.position += velocity * dt;
         }
     }
