@@ -17,7 +17,7 @@ namespace UnityEngine
         public Vector3 velocity;
         private Vector3 force, impulse;
 
-        // A force acts over the next physics step; an impulse changes the velocity at once.
+        // A force acts over the next physics step; an impulse adds impulse / mass to the velocity there.
         public void AddForce(Vector3 force, ForceMode mode = ForceMode.Force)
         {
             if (mode == ForceMode.Impulse)
