@@ -47,8 +47,8 @@ public class gamemanager : MonoBehaviour
         lL = Camera.main.ScreenToWorldPoint(new Vector3(-margin, 0, 0)).x;
 
 
-        GameObject muroLeft = (GameObject)Instantiate(muro, new Vector3(rL, 0, mass.transform.position.z), Quaternion.identity);
-        GameObject muroRight = (GameObject)Instantiate(muro, new Vector3(lL, 0, mass.transform.position.z), Quaternion.identity);
+        GameObject muroRight = (GameObject)Instantiate(muro, new Vector3(rL, 0, mass.transform.position.z), Quaternion.identity);
+        GameObject muroLeft = (GameObject)Instantiate(muro, new Vector3(lL, 0, mass.transform.position.z), Quaternion.identity);
         muroLeft.transform.localScale = new Vector3(1, 10000, 1);
         muroRight.transform.localScale = new Vector3(1, 10000, 1);
         Debug.Log(mass.gameObject.transform.localScale.x);
