@@ -27,7 +27,7 @@ public class Mass : MonoBehaviour
                 weight = GameObject.FindGameObjectWithTag("Player");
             // Mass scales linearly with energy relative to startingEnergy and never goes below
             // 0.25; at energy 100, mass is twice the starting mass.
-            float ratio = (float)energy / (float)startingEnergy;
+            float ratio = (float)energy / startingEnergy;
             weight.rigidbody.mass = startingMass * ratio > 0.25f ? startingMass * ratio : 0.25f;
             // When parented to a platform, the scale is divided by the parent's world scale so the
             // world size stays proportional to energy.
