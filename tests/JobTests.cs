@@ -2,7 +2,7 @@ using System.Linq;
 using UnityEngine;
 using Xunit;
 
-// One test a job of ../shared/JOBS.md, through the game's scripts as the example's scenes join them.
+// One test for each thing the game lets a player do, through the game's scripts as the example's scenes join them.
 public class JobTests
 {
     [Fact]
